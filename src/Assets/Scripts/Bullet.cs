@@ -5,8 +5,8 @@ public class Bullet : MonoBehaviour
     private Rigidbody2D rb;
     public TankMove player1;
     public TankMove player2;
-    public Barrel CanShoot1;
-    public Barrel CanShoot2;
+    public Barrel barrel1;
+    public Barrel barrel2;
 
     void Start()
     {
@@ -15,8 +15,8 @@ public class Bullet : MonoBehaviour
         player2 = GameObject.Find("aliebtamk").GetComponent<TankMove>();
 
 
-        CanShoot1 = GameObject.Find("spacetamk_0").GetComponent<Barrel>();
-        CanShoot2 = GameObject.Find("aliebtamk_0").GetComponent<Barrel>();
+        barrel1 = GameObject.Find("spacetamk_0").GetComponent<Barrel>();
+        barrel2 = GameObject.Find("aliebtamk_0").GetComponent<Barrel>();
     }
 
     // Update is called once per frame
@@ -34,17 +34,17 @@ public class Bullet : MonoBehaviour
         if (collision.gameObject.CompareTag("Floor"))
         {
             //Change the player
-            if (player1.ActivePlayer && !CanShoot1.CanShoot)
+            if (player1.ActivePlayer && !barrel1.CanShoot)
             {
                 player1.ActivePlayer = false;
                 player2.ActivePlayer = true;
-                CanShoot2.CanShoot = true;
+                barrel2.CanShoot = true;
             }
-            else if (player2.ActivePlayer && !CanShoot2.CanShoot)
+            else if (player2.ActivePlayer && !barrel2.CanShoot)
             {
                 player2.ActivePlayer = false;
                 player1.ActivePlayer = true;
-                CanShoot1.CanShoot = true;
+                barrel1.CanShoot = true;
             }
 
             Destroy(gameObject);
@@ -53,17 +53,17 @@ public class Bullet : MonoBehaviour
 
         if (collision.gameObject.CompareTag("Player1"))
         {
-            if (player1.ActivePlayer && !CanShoot1.CanShoot)
+            if (player1.ActivePlayer && !barrel1.CanShoot)
             {
                 player1.ActivePlayer = false;
                 player2.ActivePlayer = true;
-                CanShoot2.CanShoot = true;
+                barrel2.CanShoot = true;
             }
-            else if (player2.ActivePlayer && !CanShoot2.CanShoot)
+            else if (player2.ActivePlayer && !barrel2.CanShoot)
             {
                 player2.ActivePlayer = false;
                 player1.ActivePlayer = true;
-                CanShoot1.CanShoot = true;
+                barrel1.CanShoot = true;
             }
 
             GameObject.Find("scoreboard").GetComponent<Scores>().Player2Scored();
@@ -73,17 +73,17 @@ public class Bullet : MonoBehaviour
 
         if (collision.gameObject.CompareTag("Player2"))
         {
-            if (player1.ActivePlayer && !CanShoot1.CanShoot)
+            if (player1.ActivePlayer && !barrel1.CanShoot)
             {
                 player1.ActivePlayer = false;
                 player2.ActivePlayer = true;
-                CanShoot2.CanShoot = true;
+                barrel2.CanShoot = true;
             }
-            else if (player2.ActivePlayer && !CanShoot2.CanShoot)
+            else if (player2.ActivePlayer && !barrel2.CanShoot)
             {
                 player2.ActivePlayer = false;
                 player1.ActivePlayer = true;
-                CanShoot1.CanShoot = true;
+                barrel1.CanShoot = true;
             }
 
             GameObject.Find("scoreboard").GetComponent<Scores>().Player1Scored();
